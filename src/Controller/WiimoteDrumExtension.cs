@@ -254,9 +254,8 @@ namespace lorvaren.vmc.Controller {
         /// <param name="pad">The new button to act as the plus switch. It cannot be the plus or minus button.</param>
         /// <returns>True is the parameters are valid. False otherwise.</returns>
         public bool remapPlusSwitch(DrumPad pad) {
-            // Only Plus is rejected by name. Since Minus is 6 and values above 6 are refused,
-            // Minus is still accepted as the switch.
-            if (pad == DrumPad.Plus || (int)pad > 6) {
+            // Only the playable pads, Pedal to Orange (0..5), can act as the switch.
+            if ((int)pad > 5) {
                 return false;
             }
             _plusToggled = false;
@@ -276,8 +275,8 @@ namespace lorvaren.vmc.Controller {
         /// <param name="pad">The new button to act as the minus switch. It cannot be the plus or minus button.</param>
         /// <returns>True is the parameters are valid. False otherwise.</returns>
         public bool remapMinusSwitch(DrumPad pad) {
-            // The same bounds as remapPlusSwitch apply, so Minus is accepted here too.
-            if (pad == DrumPad.Plus || (int)pad > 6) {
+            // The same bounds as remapPlusSwitch apply.
+            if ((int)pad > 5) {
                 return false;
             }
             _minusToggled = false;

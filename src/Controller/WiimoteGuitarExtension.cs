@@ -1,7 +1,6 @@
 using System;
 using WiimoteLib;
 using System.Windows.Forms;
-using Sanford.Multimedia.Midi.UI;
 
 namespace lorvaren.vmc.Controller
 {
@@ -227,8 +226,6 @@ namespace lorvaren.vmc.Controller
                 bool isToggled = _extraIsToggled[pos];
                 bool result = newState;
                 _extraState[pos] = newState;
-                // The whammy bar never goes through this path, so its toggle setting is not
-                // applied here.
                 if (toggle)
                 {
                     if (newState && !oldState)
@@ -277,6 +274,11 @@ namespace lorvaren.vmc.Controller
                     newState = false;
                 }
                 Effect mapping = getExtraControlFunction(ExtraControl.WhammyBar);
+                if (mapping != Effect.BendDown && mapping != Effect.BendUp)
+                { //other effects follow the whammy's toggle setting, as plus and minus do
+                    setEffectsState(ExtraControl.WhammyBar, newState);
+                    return;
+                }
                 if (!newState && oldState)
                 { //there's a change on this button, send an off command.
                     if (mapping == Effect.BendDown || mapping == Effect.BendUp)

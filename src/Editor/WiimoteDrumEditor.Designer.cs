@@ -521,12 +521,12 @@ namespace lorvaren.vmc.Editor
         
         private void minusSwapsDropDown_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_controller != null) _controller.remapMinusSwitch((lorvaren.vmc.Controller.DrumPad)minusSwapsDropDown.SelectedItem);
+            if (_controller != null) _controller.remapMinusSwitch((lorvaren.vmc.Controller.DrumPad)minusSwapsDropDown.SelectedIndex);
         }
 
         private void plusSwapsDropDown_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_controller != null) _controller.remapPlusSwitch((lorvaren.vmc.Controller.DrumPad)plusSwapsDropDown.SelectedItem);
+            if (_controller != null) _controller.remapPlusSwitch((lorvaren.vmc.Controller.DrumPad)plusSwapsDropDown.SelectedIndex);
         }
 
         private void pedalScroll_Scroll(object sender, ScrollEventArgs e)
