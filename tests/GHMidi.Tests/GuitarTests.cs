@@ -64,6 +64,13 @@ namespace GHMidi.Tests {
         }
 
         [Fact]
+        public void keyOutsideTheElevenKeysIsRefused() {
+            Assert.Throws<IndexOutOfRangeException>(() => _guitar.setKeyMap((GuitarKey)11, new Note(40)));
+            Assert.Throws<IndexOutOfRangeException>(() => _guitar.getChord((GuitarKey)(-1)));
+            Assert.Equal(new[] { "90 3C 50" }, strum());
+        }
+
+        [Fact]
         public void slideKeysSoundOnTouchOnlyWhenTapping() {
             _wm.WiimoteState.GuitarState.TouchbarState.Green = true;
             Assert.Equal(new[] { "90 4A 50" }, report());
