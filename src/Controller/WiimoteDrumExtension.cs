@@ -29,6 +29,11 @@ namespace lorvaren.vmc.Controller {
         /// setSensitivity. 15 is the midpoint and leaves velocity unscaled.
         /// </summary>
         private int[] _sensitivityMap = new int[6] { 15, 15, 15, 15, 15, 15 };
+        /// <summary>
+        /// The note each playable pad last sounded, so its release stops that note even if a
+        /// toggle or the map changed while it was held.
+        /// </summary>
+        private byte[] _soundingNote = new byte[6];
         private DrumPad _minusSwitch = DrumPad.Yellow;
         private DrumPad _plusSwitch = DrumPad.Blue;
         private bool _minusToggled = false;
@@ -175,10 +180,11 @@ namespace lorvaren.vmc.Controller {
             // ignored.
             if (newState && !oldState) {
                 _owner.sendNoteOn(note, mapped_velocity, _channel);
+                _soundingNote[padID] = note;
             } else if (oldState && !newState) {
                 // The note-off uses the velocity of the current report, not the one used for the
                 // note-on.
-                _owner.sendNoteOff(note, mapped_velocity, _channel);
+                _owner.sendNoteOff(_soundingNote[padID], mapped_velocity, _channel);
             }
             
             // This is stored after sending so that the next report compares against this one.

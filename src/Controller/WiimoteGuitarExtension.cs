@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using WiimoteLib;
 using System.Windows.Forms;
 
@@ -22,6 +23,11 @@ namespace lorvaren.vmc.Controller
             /// </summary>
             private IChord[] _buttonMap = new IChord[11];
             private bool[] _buttonState = new bool[11];
+            /// <summary>
+            /// The notes each key has sounded since it was pressed, so its release stops them even
+            /// if an octave effect changed while it was held.
+            /// </summary>
+            private byte[][] _soundingNotes = new byte[11][];
             private bool _strumming = false;
             private bool _tapping = true;
 
@@ -184,6 +190,7 @@ namespace lorvaren.vmc.Controller
                     {
                         byte[] chord = mapKeyToNotes(key);
                         byte velocity = getVelocity();
+                        _soundingNotes[pos] = _soundingNotes[pos] == null ? chord : _soundingNotes[pos].Union(chord).ToArray();
 
                         foreach (byte value in chord)
                         {                          
@@ -201,10 +208,10 @@ namespace lorvaren.vmc.Controller
                 }
                 else if (oldState && !newState && !GetEffectState(Effect.Sustain))
                 { //turn note off, fret is lifted and sustaining is not engaged
-                    // Release recomputes the notes from the current octave state. If the octave
-                    // changed while the key was held, the note-off is sent for the shifted pitches
-                    // instead.
-                    byte[] chord = mapKeyToNotes(key);
+                    // Release stops the notes that sounded. A key that never sounded falls back to
+                    // its notes under the current octave state.
+                    byte[] chord = _soundingNotes[pos] ?? mapKeyToNotes(key);
+                    _soundingNotes[pos] = null;
                     byte velocity = getVelocity();
                     foreach (byte value in chord)
                     {
@@ -355,6 +362,7 @@ namespace lorvaren.vmc.Controller
                     }
                     byte[] chord = mapKeyToNotes((GuitarKey)i);
                     byte velocity = getVelocity();
+                    _soundingNotes[i] = _soundingNotes[i] == null ? chord : _soundingNotes[i].Union(chord).ToArray();
                     
                     foreach (byte value in chord)
                     {

@@ -531,32 +531,32 @@ namespace lorvaren.vmc.Editor
 
         private void pedalScroll_Scroll(object sender, ScrollEventArgs e)
         {
-            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Pedal, pedalScroll.Value);
+            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Pedal, e.NewValue);
         }
 
         private void RedScroll_Scroll(object sender, ScrollEventArgs e)
         {
-            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Red, redScroll.Value);
+            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Red, e.NewValue);
         }
 
         private void blueScroll_Scroll(object sender, ScrollEventArgs e)
         {
-            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Blue, blueScroll.Value);
+            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Blue, e.NewValue);
         }
 
         private void greenScroll_Scroll(object sender, ScrollEventArgs e)
         {
-            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Green, greenScroll.Value);
+            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Green, e.NewValue);
         }
 
         private void yellowScroll_Scroll(object sender, ScrollEventArgs e)
         {
-            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Yellow, yellowScroll.Value);
+            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Yellow, e.NewValue);
         }
 
         private void orangeScroll_Scroll(object sender, ScrollEventArgs e)
         {
-            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Orange, orangeScroll.Value);
+            if (_controller != null) _controller.setSensitivity(lorvaren.vmc.Controller.DrumPad.Orange, e.NewValue);
         }
     }
 }

@@ -123,8 +123,9 @@ namespace lorvaren.vmc.Editor
         {
             ChordEditor editor = new ChordEditor((int)id, _controller.getChord(id), new returnChord(setChord));
             // A modal dialog, so the new chord is applied through the callback before this
-            // returns.
+            // returns. A closed modal dialog is only hidden, so it is disposed here.
             editor.ShowDialog();
+            editor.Dispose();
         }
 
         private void openChordButton_Click(object sender, EventArgs e)

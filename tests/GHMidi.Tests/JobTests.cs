@@ -78,9 +78,11 @@ namespace GHMidi.Tests {
                 Wiimote guitar = rig.wiimote(1);
                 guitar.WiimoteState.GuitarState.FretButtonState.Green = true;
                 strum(guitar);
+                guitar.WiimoteState.GuitarState.ButtonState.Plus = true;
+                strum(guitar);
                 guitar.WiimoteState.GuitarState.FretButtonState.Green = false;
                 guitar.Report();
-                Assert.Equal(new[] { "91 3E 50", "81 3E 50" }, rig.sent());
+                Assert.Equal(new[] { "91 3E 50", "91 4A 50", "81 3E 50", "81 4A 50" }, rig.sent());
             }
         }
 
@@ -135,7 +137,9 @@ namespace GHMidi.Tests {
                 hit(drums, false, false);
                 pressMinus(drums);
                 hit(drums, false, true);
-                Assert.Equal(new[] { "90 26 40", "80 26 40", "90 2E 40" }, rig.sent());
+                pressMinus(drums);
+                hit(drums, false, false);
+                Assert.Equal(new[] { "90 26 40", "80 26 40", "90 2E 40", "80 2E 40" }, rig.sent());
             }
         }
 
