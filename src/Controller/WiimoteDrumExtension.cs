@@ -70,30 +70,15 @@ namespace lorvaren.vmc.Controller {
 
             // The toggles are updated before any pad so that a hit arriving in the same report
             // already uses the alternate note.
-            bool plus = ws.DrumsState.Plus;
-            bool minus = ws.DrumsState.Minus;
-            togglePlus(plus);
-            toggleMinus(minus);
-            bool bpedal = ws.DrumsState.Pedal;
-            bool bred = ws.DrumsState.Red;
-            bool bblue = ws.DrumsState.Blue;
-            bool bgreen = ws.DrumsState.Green;
-            bool byellow = ws.DrumsState.Yellow;
-            bool borange = ws.DrumsState.Orange;
+            togglePlus(ws.DrumsState.Plus);
+            toggleMinus(ws.DrumsState.Minus);
 
-            int vpedal = ws.DrumsState.PedalVelocity;
-            int vred = ws.DrumsState.RedVelocity;
-            int vblue = ws.DrumsState.BlueVelocity;
-            int vgreen = ws.DrumsState.GreenVelocity;
-            int vyellow = ws.DrumsState.YellowVelocity;
-            int vorange = ws.DrumsState.OrangeVelocity;
-
-            setNote(DrumPad.Pedal, bpedal, vpedal);
-            setNote(DrumPad.Red, bred, vred);
-            setNote(DrumPad.Blue, bblue, vblue);
-            setNote(DrumPad.Green, bgreen, vgreen);
-            setNote(DrumPad.Yellow, byellow, vyellow);
-            setNote(DrumPad.Orange, borange, vorange);
+            setNote(DrumPad.Pedal, ws.DrumsState.Pedal, ws.DrumsState.PedalVelocity);
+            setNote(DrumPad.Red, ws.DrumsState.Red, ws.DrumsState.RedVelocity);
+            setNote(DrumPad.Blue, ws.DrumsState.Blue, ws.DrumsState.BlueVelocity);
+            setNote(DrumPad.Green, ws.DrumsState.Green, ws.DrumsState.GreenVelocity);
+            setNote(DrumPad.Yellow, ws.DrumsState.Yellow, ws.DrumsState.YellowVelocity);
+            setNote(DrumPad.Orange, ws.DrumsState.Orange, ws.DrumsState.OrangeVelocity);
         }
         /// <summary>
         /// Maps a drum pad to the corrected mikdi output.
@@ -132,19 +117,19 @@ namespace lorvaren.vmc.Controller {
             }
             // Maps sensitivity 0..30 onto a constant from +1 to -1. For example 15 gives 0, 0
             // gives 1 and 30 gives -1.
-            double time_constant = -2.0*((double)_sensitivityMap[padID]/ (double)_maxSensitivity - 0.5);
-            double midden;
+            double time_constant = -2.0*((double)_sensitivityMap[padID]/ _maxSensitivity - 0.5);
+            double scaled_velocity;
             // A negative constant (sensitivity above 15) shrinks the factor: at -1 it is (2/3)^5 ≈
             // 0.13. A positive one grows it: at 1 it is (4/3)^5 ≈ 4.2. At 0 it is 1.
             if (time_constant < 0) {
-                midden = velocity * Math.Pow((3.0 - Math.Pow(-1.0 * time_constant, 3.0)) / 3.0, 5.0);
+                scaled_velocity = velocity * Math.Pow((3.0 - Math.Pow(-1.0 * time_constant, 3.0)) / 3.0, 5.0);
             } else {
-                midden = velocity * Math.Pow((3.0 + Math.Pow(time_constant, 3.0)) / 3.0, 5.0);
+                scaled_velocity = velocity * Math.Pow((3.0 + Math.Pow(time_constant, 3.0)) / 3.0, 5.0);
             }
 
             // The raw value is inverted, so a smaller reported number gives a louder note. Raw 0
             // at sensitivity 15 gives 127, raw 3 gives 64, and raw 7 or more clamps to 0.
-            double nv = 127.0 - midden*21.0;  //Normalize as if all buttons were slamming at once
+            double nv = 127.0 - scaled_velocity*21.0;  //Normalize as if all buttons were slamming at once
 
             if (nv > 127.0){
                 nv = 127.0;
@@ -195,8 +180,7 @@ namespace lorvaren.vmc.Controller {
         /// Updates the old state of the plus button to allow toggling.
         /// </summary>
         private bool togglePlus(bool newState) {
-            // Slot 7 belongs to Plus, matching DrumPad.Plus.
-            bool oldState = _oldState[7];
+            bool oldState = _oldState[(int)DrumPad.Plus];
             // The toggle flips only on the press edge, so holding the button does nothing more.
             if (newState && !oldState) {
                 _plusToggled = !_plusToggled;
@@ -206,22 +190,21 @@ namespace lorvaren.vmc.Controller {
                     _minusToggled = false;
                 }
             }
-            _oldState[7] = newState;
+            _oldState[(int)DrumPad.Plus] = newState;
             return true;
         }
         /// <summary>
         /// Updates the old state of the minus button to allow toggling.
         /// </summary>
         private bool toggleMinus(bool newState) {
-            // Slot 6 belongs to Minus, matching DrumPad.Minus.
-            bool oldState = _oldState[6];
+            bool oldState = _oldState[(int)DrumPad.Minus];
             if (newState && !oldState) {
                 _minusToggled = !_minusToggled;
                 if (_minusSwitch == _plusSwitch) {
                     _plusToggled = false;
                 }
             }
-            _oldState[6] = newState;
+            _oldState[(int)DrumPad.Minus] = newState;
             return true;
         }
         /// <summary>
