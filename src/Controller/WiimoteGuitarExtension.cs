@@ -35,8 +35,7 @@ namespace lorvaren.vmc.Controller
                 "Octave Down", "Bend Up", "Bend Down"};
 
             /// <summary>
-            /// Indexed by (int)ExtraControl. Slot 0 is also read and written directly by setWhammy
-            /// as the whammy bar.
+            /// Indexed by (int)ExtraControl.
             /// </summary>
             private Effect[] _extraMap = new Effect[] { Effect.BendDown, Effect.Dampen, Effect.OctaveUp};
             /// <summary>
@@ -271,7 +270,7 @@ namespace lorvaren.vmc.Controller
                 float current = _wm.WiimoteState.GuitarState.WhammyBar;
                 float delta = current - _whammyStart;
                 //check for toggle
-                bool oldState = _extraState[0];
+                bool oldState = _extraState[(int)ExtraControl.WhammyBar];
                 
                 
                 bool newState = true;
@@ -309,7 +308,7 @@ namespace lorvaren.vmc.Controller
                     }
                     _effectsState[(int)getExtraControlFunction(ExtraControl.WhammyBar)] = true;
                 }
-                _extraState[0] = newState;
+                _extraState[(int)ExtraControl.WhammyBar] = newState;
                 
             }
             private void sendBendOff()
@@ -354,7 +353,7 @@ namespace lorvaren.vmc.Controller
                 //iterate through all notes
                 //turn on the chords that are already pressed
                 int range = _tapping ? 6 : 11;
-                for (int i = 0; i < (range); i++)
+                for (int i = 0; i < range; i++)
                 {
                     if (!_buttonState[i]) //if the chord isn't pressed down, move on
                     {
@@ -407,8 +406,7 @@ namespace lorvaren.vmc.Controller
             }
             public bool getToggle(ExtraControl control)
             {
-                bool toggle = _extraToggles[(int)control];
-                return toggle;
+                return _extraToggles[(int)control];
             }
             public static string[] getExtraFunctions()
             {
@@ -424,8 +422,7 @@ namespace lorvaren.vmc.Controller
             }
             private bool GetEffectState(Effect effect)
             {
-                bool state = _effectsState[(int)effect];
-                return state;
+                return _effectsState[(int)effect];
             }
             public static string[] getEffectNames()
             {

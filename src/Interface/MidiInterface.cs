@@ -19,7 +19,7 @@ namespace lorvaren.vmc.Interface {
         /// <param name="channel">The channel corresponding to the key Event.</param>
         void sendNoteOn(byte key, byte velocity, int channel);
         /// <summary>
-        /// Sends a signal to turn a note off. Same parameters as sendKeyOn.
+        /// Sends a signal to turn a note off. Same parameters as sendNoteOn.
         /// </summary>
         void sendNoteOff(byte key, byte velocity, int channel);
         /// <summary>
